@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class OverBlood : MonoBehaviour
+{
+    public bool Bloodo = false;
+    public GameObject Blood;
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        bool bloodo = true;
+        // The Bloodo latch makes the blood prefab spawn only once per death, although ManDead
+        // stays true for every frame after it.
+        if (HealthBar.ManDead == bloodo && !Bloodo)
+        {
+            Bloodo = true;
+            GameObject i = Instantiate(Blood, transform.gameObject.transform.position, transform.gameObject.transform.rotation) as GameObject;
+        }
+    }
+}
