@@ -29,8 +29,8 @@ public class ZomTarget : MonoBehaviour
 		// Scaling from the top-left corner lets every Rect below use reference-layout coordinates.
 		GUIUtility.ScaleAroundPivot(scale, Vector2.zero);
 		GUI.skin = StartSkin;
-		// The button appears only while SLevel1.levels is below 20; its label is the escaped
-		// count.
+		// The button appears only while SLevel1.levels is below 20; its label is fireeee.Leave,
+		// the count still to kill.
 		if(SLevel1.levels < 20 && GUI.Button(new Rect(Button1Pos.x - Button1Size.x / 2, Button1Pos.y - Button1Size.y / 2, Button1Size.x, Button1Size.y), String.Empty + fireeee.Leave)) {
 		}
 	}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Level1 : MonoBehaviour
+{
+    [NonSerialized]
+    public static int level = 1;
+}

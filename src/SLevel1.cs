@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class SLevel1 : MonoBehaviour
+{
+    [NonSerialized]
+    public static int levels = 1;
+}
