@@ -328,6 +328,20 @@ public class ZoAn : MonoBehaviour
         }
     }
 
+    public void ApplyDamageAttack(bool attack)
+    {
+        bool a = true;
+        // An attacking zombie stops running (KillIn) and plays no Hit clip on a body or leg hit
+        // (Kill).
+        if (attack == a && !ZomDead && !fireeee.Lose)
+        {
+            KillIn = true;
+            Kill = true;
+            animation.CrossFade("Kill", KillBlendTime);
+            animation["Kill"].speed = KillAnimSpeed;
+        }
+    }
+
     /// <summary>
     /// This runs as a coroutine because Unity's SendMessage starts IEnumerator methods. Hit stays
     /// true for 0.1 s, which blocks the run blocks in Update.

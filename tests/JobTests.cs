@@ -122,6 +122,28 @@ public class JobTests
     }
 
     [Fact]
+    public void AttackingZombiePlaysKillAndStopsRunningUnlessDead()
+    {
+        Level.Game(false, 2, 0);
+        ZoAn zoAn = Level.Zombie("Z", 5);
+        zoAn.Mode1 = true;
+        ZoAn dead = Level.Zombie("D", 5);
+        GameObject attack = Level.Make("Attack", "Attack");
+        Host.Step(Frame);
+        Host.Collide(Level.Find("DHead"), knife);
+
+        Host.Trigger(zoAn.gameObject, "OnTriggerStay", attack);
+        Host.Trigger(dead.gameObject, "OnTriggerStay", attack);
+        Host.Step(Frame);
+        Host.Step(Frame);
+
+        Assert.True(zoAn.KillIn && zoAn.Kill);
+        Assert.True(zoAn.animation.IsPlaying("Kill"));
+        Assert.False(dead.KillIn || dead.Kill);
+        Assert.True(dead.animation.IsPlaying("IMDead"));
+    }
+
+    [Fact]
     public void ZombieHandHurtsThePlayerOnEnteringAndLetsGoOnLeaving()
     {
         Level.Game(false, 2, 0);
