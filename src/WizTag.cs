@@ -65,8 +65,8 @@ public class WizTag : MonoBehaviour
     }
 
     /// <summary>
-    /// projectile3 is spawned at every new closer "WizHead" found during the scan, not only at the
-    /// final nearest one, so one call can create several.
+    /// projectile3 is spawned once, at the nearest "WizHead" the scan finds; with none found, none
+    /// is spawned.
     /// </summary>
     public GameObject FindClosestWizHead()
     {
@@ -84,9 +84,12 @@ public class WizTag : MonoBehaviour
                 closest = go;
                 distance = curDistance;
                 gameObject.transform.parent = closest.transform;
-                GameObject clones;
-                clones = Instantiate(projectile3, closest.transform.position, closest.transform.rotation) as GameObject;
             }
+        }
+        if (closest != null)
+        {
+            GameObject clones;
+            clones = Instantiate(projectile3, closest.transform.position, closest.transform.rotation) as GameObject;
         }
         return closest;
     }

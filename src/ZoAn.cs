@@ -360,16 +360,15 @@ public class ZoAn : MonoBehaviour
             {
                 audio.PlayOneShot(HitBody);
             }
-            // When HitL is already set, Hit is never reset here, so Update's run logic stays off
-            // for this enemy.
+            // When HitL is already set, no Hit clip plays and Hit is cleared at once.
             if (Hit == a && Kill == false && HitL == false)
             {
                 HitL = true;
                 animation.CrossFade("Hit", HitBlendTime);
                 animation["Hit"].speed = HitAnimSpeed;
                 yield return new WaitForSeconds(0.1f);
-                Hit = false;
             }
+            Hit = false;
             damageLeg = false;
         }
         // The death check runs after the 0.1 s wait, so ZomDead set by another hit in that time
@@ -400,15 +399,15 @@ public class ZoAn : MonoBehaviour
             {
                 audio.PlayOneShot(HitBody);
             }
-            // The HitL check, not HitB, gates this, so a body hit after a leg hit leaves Hit true.
+            // The HitL check, not HitB, gates the Hit clip, so a body hit after a leg hit plays none.
             if (Hit == a && Kill == false && HitL == false)
             {
                 HitB = true;
                 animation.CrossFade("Hit", HitBlendTime);
                 animation["Hit"].speed = HitAnimSpeed;
                 yield return new WaitForSeconds(0.1f);
-                Hit = false;
             }
+            Hit = false;
             damageBody = false;
         }
         if (ZomDeadInt > ZomDeadOk && !ZomDead && !fireeee.Lose)

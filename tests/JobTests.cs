@@ -73,7 +73,7 @@ public class JobTests
     public void BodyAndLegHitsCountUpUntilTheZombieDies()
     {
         Level.Game(false, 2, 0);
-        ZoAn zoAn = Level.Zombie("Z", 1);
+        ZoAn zoAn = Level.Zombie("Z", 4);
         zoAn.Mode1 = true;
         Host.Step(Frame);
 
@@ -88,8 +88,15 @@ public class JobTests
 
         Host.Collide(Level.Find("ZLeg"), knife);
         Assert.True(zoAn.HitL);
-        Assert.False(zoAn.ZomDead);
         Host.Step(0.2f);
+        // After a leg hit, body and leg hits play no Hit clip and leave Hit clear.
+        foreach (string part in new[] { "ZChest", "ZLeg" })
+        {
+            Host.Collide(Level.Find(part), knife);
+            Assert.False(zoAn.Hit);
+        }
+        Assert.False(zoAn.ZomDead);
+        Host.Collide(Level.Find("ZChest"), knife);
         Assert.True(zoAn.ZomDead);
         Assert.True(zoAn.animation.IsPlaying("IMDead"));
         Assert.Equal(1, fireeee.WinS);
@@ -185,6 +192,7 @@ public class JobTests
     {
         Level.Game(false, 2, 0);
         Level.Make("FarWizard", "AWiz").transform.position = new Vector3(20, 0, 0);
+        Level.Make("FarHead", "WizHead").transform.position = new Vector3(0, 9, 0);
         WizTag wizTag = Level.Wizard(0);
         Host.Step(1);
         Assert.Same(Level.Find("Wizard").transform, wizTag.transform.parent);
@@ -198,6 +206,8 @@ public class JobTests
 
         Assert.Null(Level.Find("WizTag"));
         Assert.Equal(1, fireeee.WinS);
+        // The prefab and one projectile, at the nearest "WizHead".
+        Assert.Equal(2, Host.Objects.Count(o => o.name == "projectile3"));
         GameObject projectile = Host.Objects.Last(o => o.name == "projectile3");
         Assert.Equal(2, projectile.transform.position.y);
         Assert.Equal(1, Level.Find("Wizard").transform.position.x, 3);
