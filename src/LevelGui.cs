@@ -34,7 +34,6 @@ public class LevelGui : MonoBehaviour
 
     void OnGUI()
     {
-        bool unko = true;
         // デフォルトでは左上が原点になるので、画面の左上を回転の軸として設定する
         GUIUtility.ScaleAroundPivot(scale, Vector2.zero);
         GUI.skin = StartSkin;
@@ -48,7 +47,7 @@ public class LevelGui : MonoBehaviour
             {
             }
         }
-        if (ScoreMode.ScoreMode1 == unko)
+        if (ScoreMode.ScoreMode1)
         {
             if (GUI.Button(new Rect(Button1Pos.x - (Button1Size.x / 2), Button1Pos.y - (Button1Size.y / 2), Button1Size.x, Button1Size.y), "Level" + SLevel1.levels))
             {

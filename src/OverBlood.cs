@@ -16,10 +16,9 @@ public class OverBlood : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        bool bloodo = true;
         // The Bloodo latch makes the blood prefab spawn only once per death, although ManDead
         // stays true for every frame after it.
-        if (HealthBar.ManDead == bloodo && !Bloodo)
+        if (HealthBar.ManDead && !Bloodo)
         {
             Bloodo = true;
             GameObject i = Instantiate(Blood, transform.gameObject.transform.position, transform.gameObject.transform.rotation) as GameObject;

@@ -32,10 +32,9 @@ public class ScoreMode : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        bool a = true;
         // Using <= rather than < means the best score is saved again on every frame of the game
         // over while the score ties the best.
-        if (fireeee.OverOk == a && ScoreMode1 == a && BestScores <= Score)
+        if (fireeee.OverOk && ScoreMode1 && BestScores <= Score)
         {
             // BestScores is not read back from PlayerPrefs here, so it starts at 0 and any score
             // at game over overwrites the stored value.
@@ -55,10 +54,9 @@ public class ScoreMode : MonoBehaviour
     void OnGUI()
     {
         // デフォルトでは左上が原点になるので、画面の左上を回転の軸として設定する
-        bool unko = true;
         GUIUtility.ScaleAroundPivot(scale, Vector2.zero);
         GUI.skin = StartSkin;
-        if (ScoreMode1 == unko)
+        if (ScoreMode1)
         {
             if (GUI.Button(new Rect(Button1Pos.x - (Button1Size.x / 2), Button1Pos.y - (Button1Size.y / 2), Button1Size.x, Button1Size.y), "Score" + Score))
             {

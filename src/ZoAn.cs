@@ -109,8 +109,7 @@ public class ZoAn : MonoBehaviour
     /// </summary>
     void Update()
     {
-        bool a = true;
-        if (Mode1 == a && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
+        if (Mode1 && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
         {
             // After a leg or body hit, the HitL or HitB flag keeps the enemy in Down2 or Body from
             // then on, since nothing in this class clears it.
@@ -120,12 +119,12 @@ public class ZoAn : MonoBehaviour
                 animation["IMRun01"].speed = WalkAnimSpeed;
             }
             // If HitB and HitL are both set, Down2 is faded in last in the frame and takes over.
-            if (HitB == a)
+            if (HitB)
             {
                 animation.CrossFade("Body", BodyBlendTime);
                 animation["Body"].speed = BodyAnimSpeed;
             }
-            if (HitL == a)
+            if (HitL)
             {
                 animation.CrossFade("Down2", DownBlendTime);
                 animation["Down2"].speed = DownAnimSpeed;
@@ -134,57 +133,57 @@ public class ZoAn : MonoBehaviour
             // serialized value.
             ScoreZom = 10;
         }
-        if (Mode2 == a && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
+        if (Mode2 && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
         {
             if (HitB == false && HitL == false)
             {
                 animation.CrossFade("Run02", WalkBlendTime);
                 animation["Run02"].speed = WalkAnimSpeed;
             }
-            if (HitB == a)
+            if (HitB)
             {
                 animation.CrossFade("Body", BodyBlendTime);
                 animation["Body"].speed = BodyAnimSpeed;
             }
-            if (HitL == a)
+            if (HitL)
             {
                 animation.CrossFade("Down2", DownBlendTime);
                 animation["Down2"].speed = DownAnimSpeed;
             }
             ScoreZom = 12;
         }
-        if (Mode3 == a && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
+        if (Mode3 && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
         {
             if (HitB == false && HitL == false)
             {
                 animation.CrossFade("Run33", WalkBlendTime);
                 animation["Run33"].speed = WalkAnimSpeed;
             }
-            if (HitB == a)
+            if (HitB)
             {
                 animation.CrossFade("Body", BodyBlendTime);
                 animation["Body"].speed = BodyAnimSpeed;
             }
-            if (HitL == a)
+            if (HitL)
             {
                 animation.CrossFade("Down2", DownBlendTime);
                 animation["Down2"].speed = DownAnimSpeed;
             }
             ScoreZom = 15;
         }
-        if (Mode4 == a && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
+        if (Mode4 && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
         {
             if (HitB == false && HitL == false)
             {
                 animation.CrossFade("Run04", WalkBlendTime);
                 animation["Run04"].speed = WalkAnimSpeed;
             }
-            if (HitB == a)
+            if (HitB)
             {
                 animation.CrossFade("Body", BodyBlendTime);
                 animation["Body"].speed = BodyAnimSpeed;
             }
-            if (HitL == a)
+            if (HitL)
             {
                 animation.CrossFade("Down2", DownBlendTime);
                 animation["Down2"].speed = DownAnimSpeed;
@@ -192,95 +191,95 @@ public class ZoAn : MonoBehaviour
             ScoreZom = 20;
 
         }
-        if (Mode5 == a && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
+        if (Mode5 && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
         {
             if (HitB == false && HitL == false)
             {
                 animation.CrossFade("Down", WalkBlendTime);
                 animation["Down"].speed = WalkAnimSpeed;
             }
-            if (HitB == a)
+            if (HitB)
             {
                 animation.CrossFade("Body", BodyBlendTime);
                 animation["Body"].speed = BodyAnimSpeed;
             }
-            if (HitL == a)
+            if (HitL)
             {
                 animation.CrossFade("Down2", DownBlendTime);
                 animation["Down2"].speed = DownAnimSpeed;
             }
             ScoreZom = 25;
         }
-        if (Mode6 == a && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
+        if (Mode6 && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
         {
             if (HitB == false && HitL == false)
             {
                 animation.CrossFade("Run06", WalkBlendTime);
                 animation["Run06"].speed = WalkAnimSpeed;
             }
-            if (HitB == a)
+            if (HitB)
             {
                 animation.CrossFade("Body", BodyBlendTime);
                 animation["Body"].speed = BodyAnimSpeed;
             }
-            if (HitL == a)
+            if (HitL)
             {
                 animation.CrossFade("Down2", DownBlendTime);
                 animation["Down2"].speed = DownAnimSpeed;
             }
             ScoreZom = 30;
         }
-        if (Mode7 == a && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
+        if (Mode7 && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
         {
             if (HitB == false && HitL == false)
             {
                 animation.CrossFade("Run07", WalkBlendTime);
                 animation["Run07"].speed = WalkAnimSpeed;
             }
-            if (HitB == a)
+            if (HitB)
             {
                 animation.CrossFade("Body", BodyBlendTime);
                 animation["Body"].speed = BodyAnimSpeed;
             }
-            if (HitL == a)
+            if (HitL)
             {
                 animation.CrossFade("Down2", DownBlendTime);
                 animation["Down2"].speed = DownAnimSpeed;
             }
             ScoreZom = 40;
         }
-        if (Mode8 == a && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
+        if (Mode8 && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
         {
             if (HitB == false && HitL == false)
             {
                 animation.CrossFade("Run08", WalkBlendTime);
                 animation["Run08"].speed = WalkAnimSpeed;
             }
-            if (HitB == a)
+            if (HitB)
             {
                 animation.CrossFade("Body", BodyBlendTime);
                 animation["Body"].speed = BodyAnimSpeed;
             }
-            if (HitL == a)
+            if (HitL)
             {
                 animation.CrossFade("Down2", DownBlendTime);
                 animation["Down2"].speed = DownAnimSpeed;
             }
             ScoreZom = 50;
         }
-        if (Mode9 == a && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
+        if (Mode9 && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
         {
             if (HitB == false && HitL == false)
             {
                 animation.CrossFade("Run09", WalkBlendTime);
                 animation["Run09"].speed = WalkAnimSpeed;
             }
-            if (HitB == a)
+            if (HitB)
             {
                 animation.CrossFade("Body", BodyBlendTime);
                 animation["Body"].speed = BodyAnimSpeed;
             }
-            if (HitL == a)
+            if (HitL)
             {
                 animation.CrossFade("Down2", DownBlendTime);
                 animation["Down2"].speed = DownAnimSpeed;
@@ -288,7 +287,7 @@ public class ZoAn : MonoBehaviour
             ScoreZom = 60;
         }
         // Mode10 ignores HitB and HitL and always runs "Zom099".
-        if (Mode10 == a && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
+        if (Mode10 && !ZomDead && !Hit && !KillIn && !fireeee.Lose)
         {
             animation.CrossFade("Zom099", WalkBlendTime);
             animation["Zom099"].speed = WalkAnimSpeed;
@@ -296,7 +295,7 @@ public class ZoAn : MonoBehaviour
         }
         // DeadDOk makes the dance start once, so the crossfade is not restarted every frame while
         // Lose stays true.
-        if (fireeee.Lose == a && DeadDOk == false)
+        if (fireeee.Lose && DeadDOk == false)
         {
             animation.CrossFade("DeadDance2", DBlendTime);
             animation["DeadDance2"].speed = DAnimSpeed;
@@ -306,11 +305,10 @@ public class ZoAn : MonoBehaviour
 
     public void ApplyDamage(bool damage)
     {
-        bool a = true;
         print(damage);
         // A head hit kills at once and skips ZomDeadInt. ModeBig enemies ignore it and must be
         // worn down through body or leg hits.
-        if (damage == a && !ZomDead && !ModeBig && !fireeee.Lose)
+        if (damage && !ZomDead && !ModeBig && !fireeee.Lose)
         {
             ZomDead = true;
             animation.CrossFade("IMDead", HeadDeadBlendTime);
@@ -330,10 +328,9 @@ public class ZoAn : MonoBehaviour
 
     public void ApplyDamageAttack(bool attack)
     {
-        bool a = true;
         // An attacking zombie stops running (KillIn) and plays no Hit clip on a body or leg hit
         // (Kill).
-        if (attack == a && !ZomDead && !fireeee.Lose)
+        if (attack && !ZomDead && !fireeee.Lose)
         {
             KillIn = true;
             Kill = true;
@@ -348,9 +345,8 @@ public class ZoAn : MonoBehaviour
     /// </summary>
     public IEnumerator ApplyDamageLeg(bool damageLeg)
     {
-        bool a = true;
         print(damageLeg);
-        if (damageLeg == a && !ZomDead && !fireeee.Lose)
+        if (damageLeg && !ZomDead && !fireeee.Lose)
         {
             Hit = true;
             ZomDeadInt++;
@@ -361,7 +357,7 @@ public class ZoAn : MonoBehaviour
                 audio.PlayOneShot(HitBody);
             }
             // When HitL is already set, no Hit clip plays and Hit is cleared at once.
-            if (Hit == a && Kill == false && HitL == false)
+            if (Hit && Kill == false && HitL == false)
             {
                 HitL = true;
                 animation.CrossFade("Hit", HitBlendTime);
@@ -389,9 +385,8 @@ public class ZoAn : MonoBehaviour
 
     public IEnumerator ApplyDamageBody(bool damageBody)
     {
-        bool a = true;
         print(damageBody);
-        if (damageBody == a && !ZomDead && !fireeee.Lose)
+        if (damageBody && !ZomDead && !fireeee.Lose)
         {
             Hit = true;
             ZomDeadInt++;
@@ -400,7 +395,7 @@ public class ZoAn : MonoBehaviour
                 audio.PlayOneShot(HitBody);
             }
             // The HitL check, not HitB, gates the Hit clip, so a body hit after a leg hit plays none.
-            if (Hit == a && Kill == false && HitL == false)
+            if (Hit && Kill == false && HitL == false)
             {
                 HitB = true;
                 animation.CrossFade("Hit", HitBlendTime);
