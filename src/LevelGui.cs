@@ -24,7 +24,7 @@ public class LevelGui : MonoBehaviour
     void Awake()
     {
         // ゲーム開始時に倍率を確定させる
-        scale = new Vector2(((float)Screen.width) / baseW, ((float)Screen.height) / baseH);
+        scale = new Vector2(Screen.width / baseW, Screen.height / baseH);
     }
 
     void Update()

@@ -21,7 +21,7 @@ public class OverBlood : MonoBehaviour
         if (HealthBar.ManDead && !Bloodo)
         {
             Bloodo = true;
-            GameObject i = Instantiate(Blood, transform.gameObject.transform.position, transform.gameObject.transform.rotation) as GameObject;
+            Instantiate(Blood, transform.position, transform.rotation);
         }
     }
 }

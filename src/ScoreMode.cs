@@ -48,7 +48,7 @@ public class ScoreMode : MonoBehaviour
     void Awake()
     {
         // ゲーム開始時に倍率を確定させる
-        scale = new Vector2(((float)Screen.width) / baseW, ((float)Screen.height) / baseH);
+        scale = new Vector2(Screen.width / baseW, Screen.height / baseH);
     }
 
     void OnGUI()

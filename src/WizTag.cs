@@ -88,8 +88,7 @@ public class WizTag : MonoBehaviour
         }
         if (closest != null)
         {
-            GameObject clones;
-            clones = Instantiate(projectile3, closest.transform.position, closest.transform.rotation) as GameObject;
+            Instantiate(projectile3, closest.transform.position, closest.transform.rotation);
         }
         return closest;
     }
